@@ -22,11 +22,11 @@ public class UserDefinedFunctions {
             // Only parse failures whose message contains "24205" are retried through planar
             // geometry; any other exception is rethrown.
             if (ex.Message.Contains("24205")) {
-                var foo=SqlGeometry.STGeomFromText(s, srid.Value);
+                var geometry=SqlGeometry.STGeomFromText(s, srid.Value);
                 // Unioning the repaired shape with its own start point re-emits the rings before
                 // converting to geography again.
-                foo=foo.MakeValid().STUnion(foo.STStartPoint());
-                geo=SqlGeography.STGeomFromText(foo.STAsText(), srid.Value);
+                geometry=geometry.MakeValid().STUnion(geometry.STStartPoint());
+                geo=SqlGeography.STGeomFromText(geometry.STAsText(), srid.Value);
                 return(geo);
             }
 
